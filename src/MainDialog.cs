@@ -52,14 +52,15 @@ namespace BarcodeSwitch_Ini_Generator
             // Sets FolderMode before loading so later exports write in place. The first lane's
             // products load because the lane list starts at index 0.
             setModeDirectory();
-            updateLanesFromFile();
+            if (!updateLanesFromFile())
+                return;
             updateProductsFromLaneFile(laneIniFiles[0]);
             currentProductTreeRestore(false);
             btnGenerateIni.Enabled = false;
             cbTVLocked.Enabled = true;
         }
 
-        private void updateLanesFromFile() 
+        private bool updateLanesFromFile()
         {
             var parser = new FileIniDataParser();
             // simultask.ini lists the lane files under [Lane], each relative to the customers
@@ -68,7 +69,7 @@ namespace BarcodeSwitch_Ini_Generator
             if (!File.Exists(simulTaskIniFile))
             {
                 MessageBox.Show(this,"Can't find Simultask.ini!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
-                return;
+                return false;
             }
             var data = parser.ReadFile(simulTaskIniFile);
 
@@ -97,9 +98,10 @@ namespace BarcodeSwitch_Ini_Generator
             if (cbLanes.Items.Count == 0)
             {
                 MessageBox.Show(this,"Can't find any Lanes!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
-                return;
+                return false;
             }
             cbLanes.SelectedIndex= 0;
+            return true;
         }
 
         private void cbLanes_SelectionChangeCommitted(object sender, EventArgs e)
@@ -357,7 +359,7 @@ namespace BarcodeSwitch_Ini_Generator
             int k = 0;
             for (int i = 0; i < productCount; i++)
             {
-                string[] tempcodes = Codes[i].Split("\r\n");
+                string[] tempcodes = Codes[i].Split(new[] { "\r\n" }, StringSplitOptions.None);
                 foreach (var code in tempcodes)
                 {
                     string tempcode = RemoveSpecialCharacters(code);
@@ -748,7 +750,7 @@ namespace BarcodeSwitch_Ini_Generator
             int k = 0;
             for (int i = 0; i < productCount; i++)
             {
-                string[] tempcodes = Codes[i].Split("\r\n");
+                string[] tempcodes = Codes[i].Split(new[] { "\r\n" }, StringSplitOptions.None);
                 foreach (var code in tempcodes)//remove special caracters from tempcode and split codes into a tuple
                 {
                     string tempcode = RemoveSpecialCharacters(code);
