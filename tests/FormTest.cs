@@ -8,8 +8,9 @@ using BarcodeSwitch_Ini_Generator.Properties;
 
 /// <summary>
 /// Opens MainDialog as Program does, on small ini files in a temporary folder, and answers each
-/// dialog it shows from a queue: a DialogResult, or a path typed into a file dialog. The captions
-/// of the dialogs are kept in order. The user settings are put back afterwards.
+/// dialog it shows from a queue: a DialogResult, a path typed into a file dialog, or a folder
+/// picked by its name in a folder dialog. The captions of the dialogs are kept in order. The user
+/// settings are put back afterwards.
 /// </summary>
 public abstract class FormTest : IDisposable
 {
@@ -98,15 +99,19 @@ public abstract class FormTest : IDisposable
             captions.Add(dialog.Text);
             object answer = answers.Count > 0 ? answers.Dequeue() : DialogResult.OK;
             var controls = All(dialog).ToList();
-            if (answer is string path)
+            if (answer is string path && controls.OfType<TreeView>().Any())
             {
-                controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                var tree = controls.OfType<TreeView>().Single();
+                tree.SelectedNode = tree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == path);
+                controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick();
+            }
+            else if (answer is string file)
+            {
+                controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
                 controls.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
             }
-            else if (dialog is About)
-                controls.OfType<Button>().Single().PerformClick();
             else
-                dialog.DialogResult = (DialogResult)answer;
+                controls.OfType<Button>().Single(b => b.Text == answer.ToString()).PerformClick();
         }
     }
 

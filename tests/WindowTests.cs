@@ -32,6 +32,14 @@ public class WindowTests : FormTest
     }
 
     [Fact]
+    public void FolderPickerFillsTheBox()
+    {
+        answers.Enqueue("Personal");
+        Click("btnFindCustomersFolder");
+        Assert.Equal(Environment.GetFolderPath(Environment.SpecialFolder.Personal), Get<TextBox>("tbCustomersFolder").Text);
+    }
+
+    [Fact]
     public void AboutOpensAndItsButtonClosesIt()
     {
         Menu("About").PerformClick();
