@@ -74,7 +74,8 @@ namespace BarcodeSwitch_Ini_Generator
             var data = parser.ReadFile(simulTaskIniFile);
 
             cbLanes.Items.Clear();
-            // An exception while reading lanes ends the scan without a message. Lanes already
+            laneIniFiles = new string[data["Lane"].Count];
+            // An exception while reading lanes ends the scan with its message. Lanes already
             // added stay.
             try
             {
@@ -94,7 +95,10 @@ namespace BarcodeSwitch_Ini_Generator
                     i++;
                 }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                MessageBox.Show(this, "Error reading Lanes: " + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
             if (cbLanes.Items.Count == 0)
             {
                 MessageBox.Show(this,"Can't find any Lanes!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
@@ -209,14 +213,18 @@ namespace BarcodeSwitch_Ini_Generator
                 return;
             }
 
-            // Index is the position among the Codes children, which is also the product's slot in
-            // Codes.
-            tbCodeList.Text = Codes[currentProductTree.SelectedNode.Index];
+            // Product numbers start at 1, so the product's slot in Codes is its position among the
+            // Codes children plus one.
+            tbCodeList.Text = Codes[currentProductTree.SelectedNode.Index + 1];
             lblTreeCurrentContent.Text = "Codes [" + currentProductTree.Nodes[3].Nodes[currentProductTree.SelectedNode.Index].Text + "]";
         }
 
         private void saveTBChanges(object sender, EventArgs e)
         {
+            // Rebuilding the tree drops the selection with the old nodes and clears this box, so
+            // nothing is stored until a node is selected again.
+            if (currentProductTree.SelectedNode?.TreeView == null)
+                return;
 
             // Only Codes edits set changesMade and enable the export button. The three section
             // texts are stored as typed.
@@ -239,10 +247,10 @@ namespace BarcodeSwitch_Ini_Generator
             }
             // Comparing normalized text means edits that only add blank lines or change line
             // endings do not set changesMade.
-            if (Codes[currentProductTree.SelectedNode.Index] != FormatString(tbCodeList.Text))//Dont waist time updating code nor producing changes to export if there is none.
+            if (Codes[currentProductTree.SelectedNode.Index + 1] != FormatString(tbCodeList.Text))//Dont waist time updating code nor producing changes to export if there is none.
             {
                 changesMade = true;
-                Codes[currentProductTree.SelectedNode.Index] = FormatString(tbCodeList.Text);
+                Codes[currentProductTree.SelectedNode.Index + 1] = FormatString(tbCodeList.Text);
                 // Locking disables the lane and product pickers and the folder reload, so the
                 // edited product stays the target of "Apply changes".
                 lockTreeViewAndSelection(true);
@@ -254,7 +262,7 @@ namespace BarcodeSwitch_Ini_Generator
         {
 
             currentProductTreeRestore(true);
-            string[] tempProducts = productList.Split('\n');
+            string[] tempProducts = FormatString(productList).Split('\n');
             int tempProductCount = tempProducts.Length - 1;
             productCount = tempProductCount;
             try
@@ -724,8 +732,10 @@ namespace BarcodeSwitch_Ini_Generator
 
         private void aboutToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            About frmAbout = new About();
-            frmAbout.ShowDialog();
+            using (About frmAbout = new About())
+            {
+                frmAbout.ShowDialog();
+            }
         }
 
         private void btnValidateCodes(object sender, EventArgs e)
@@ -748,7 +758,7 @@ namespace BarcodeSwitch_Ini_Generator
             (int productId, string code)[] completecodes = new (int productId, string code)[10000];
 
             int k = 0;
-            for (int i = 0; i < productCount; i++)
+            for (int i = 1; i < productCount; i++)
             {
                 string[] tempcodes = Codes[i].Split(new[] { "\r\n" }, StringSplitOptions.None);
                 foreach (var code in tempcodes)//remove special caracters from tempcode and split codes into a tuple
@@ -761,8 +771,8 @@ namespace BarcodeSwitch_Ini_Generator
                             if (existingcode.code == code)
                             {
                                     // Product names come from the Codes children, whose positions
-                                    // equal the stored productId and the current i.
-                                    String msg = "Duplicate found, Code " + code + " found at least in:\n" + currentProductTree.Nodes[3].Nodes[existingcode.productId].Text + "\n" + currentProductTree.Nodes[3].Nodes[i].Text + "\nContinue testing or cancel?";
+                                    // are the product slots less one.
+                                    String msg = "Duplicate found, Code " + code + " found at least in:\n" + currentProductTree.Nodes[3].Nodes[existingcode.productId - 1].Text + "\n" + currentProductTree.Nodes[3].Nodes[i - 1].Text + "\nContinue testing or cancel?";
                                     duplicatesFound = true;
                                     if (MessageBox.Show(this, msg, "Warning!", MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) != DialogResult.OK)
                                     {

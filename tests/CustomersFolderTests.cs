@@ -10,9 +10,10 @@ public class CustomersFolderTests : FormTest
 
     void ReadCustomersFolder()
     {
-        Write("simultask.ini", "[Lane]\nLane1=lane1.ini\nLane2=lane2.ini\n");
+        Write("simultask.ini", "[Lane]\nLane1=lane1.ini\nLane2=lane2.ini\nLane3=lane3.ini\n");
         Write("lane1.ini", "[Lane]\nName=Lane A\n[Setup]\nSetup1=setup1.ini\nSetup2=setup2.ini\n");
-        Write("lane2.ini", "[Lane]\nName=Lane B\n[Setup]\nSetup1=setup2.ini\n");
+        Write("lane2.ini", "[Lane]\nName=Lane B\n[Setup]\nSetup1=setup1.ini\n");
+        Write("lane3.ini", "[Lane]\nName=Lane C\n[Setup]\nSetup1=setup2.ini\n");
         Write("setup1.ini", "[Setup]\nName=Setup One\n[BarcodeSwitch]\nBarcodeSwitch0=barcode.ini\n");
         Write("setup2.ini", "[Setup]\nName=Setup Two\n");
         Write("barcode.ini", BarcodeIni);
@@ -25,7 +26,7 @@ public class CustomersFolderTests : FormTest
     {
         ReadCustomersFolder();
 
-        Assert.Equal(new[] { "Lane A", "Lane B" }, Lanes.Items.Cast<string>());
+        Assert.Equal(new[] { "Lane A", "Lane B", "Lane C" }, Lanes.Items.Cast<string>());
         Assert.Equal(new[] { "Setup One", "Setup Two" }, Names(Setups.Nodes));
         Assert.Equal(SystemColors.Highlight, Setups.Nodes[0].ForeColor);
         Assert.Equal(SystemColors.GrayText, Setups.Nodes[1].ForeColor);
@@ -50,7 +51,7 @@ public class CustomersFolderTests : FormTest
     public void ChoosingALaneListsItsSetups()
     {
         ReadCustomersFolder();
-        Lanes.SelectedIndex = 1;
+        Lanes.SelectedIndex = 2;
         typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Lanes, new object[] { EventArgs.Empty });
 
         Assert.Equal(new[] { "Setup Two" }, Names(Setups.Nodes));
@@ -83,7 +84,7 @@ public class CustomersFolderTests : FormTest
 
         string barcode = Path.Combine(dir, "barcode.ini");
         Assert.Equal(BarcodeIni, File.ReadAllText(barcode + ".back0"));
-        Assert.Contains("[SwitchSettings2]\nBarcode=444\nOutput=0", File.ReadAllText(barcode, Encoding.Unicode));
+        Assert.Contains("[SwitchSettings2]\nBarcode=444\nOutput=1", File.ReadAllText(barcode, Encoding.Unicode));
         Assert.False(apply.Enabled);
         Assert.Empty(captions);
     }

@@ -12,7 +12,7 @@ public class EditorTests : FormTest
         Assert.Equal(new[] { "Alpha", "Product 2" }, Names(Tree.Nodes[3].Nodes));
         Tree.SelectedNode = Tree.Nodes[3].Nodes[1];
         Assert.Equal("222\r\n333\r\n", Get<TextBox>("tbCodeList").Text);
-        Assert.Contains("[SwitchSettings3]\nBarcode=333\nOutput=1", Get<TextBox>("tbIniFile").Text);
+        Assert.Contains("[SwitchSettings3]\nBarcode=333\nOutput=2", Get<TextBox>("tbIniFile").Text);
     }
 
     [Fact]
@@ -29,7 +29,7 @@ public class EditorTests : FormTest
     [Fact]
     public void ImportReportsBadEntries()
     {
-        Import(Write("barcode.ini", BarcodeIni.Replace("Barcode=222\nOutput=1", "Barcode=222\nOutput=x")));
+        Import(Write("barcode.ini", BarcodeIni.Replace("Barcode=222\nOutput=2", "Barcode=222\nOutput=x")));
         Assert.Equal("Error", captions.Last());
         Tree.SelectedNode = Tree.Nodes[3].Nodes[1];
         Assert.Equal("333\r\n", Get<TextBox>("tbCodeList").Text);
@@ -79,12 +79,14 @@ public class EditorTests : FormTest
         Tree.SelectedNode = Tree.Nodes[3].Nodes[0];
         Type("tbCodeList", "111\n444");
         Click("btnGenerateIni");
+        Type("tbCodeList", "");
+        Click("btnGenerateIni");
 
         string preview = Get<TextBox>("tbIniFile").Text;
         Assert.Contains("NextProductID=3", preview);
         Assert.Contains("SwitchSettings4=SwitchSettings", preview);
-        Assert.Contains("[SwitchSettings2]\nBarcode=444\nOutput=0", preview);
-        Assert.Contains("[SwitchSettings4]\nBarcode=333\nOutput=1", preview);
+        Assert.Contains("[SwitchSettings2]\nBarcode=444\nOutput=1", preview);
+        Assert.Contains("[SwitchSettings4]\nBarcode=333\nOutput=2", preview);
         Assert.Contains("NextSwitchSettingsID=5", preview);
         Assert.DoesNotContain("[SwitchSettings5]", preview);
     }
@@ -94,9 +96,10 @@ public class EditorTests : FormTest
     {
         Import(Write("barcode.ini", BarcodeIni));
         Tree.SelectedNode = Tree.Nodes[2];
-        Type("tbCodeList", "[Product]\nProduct1=prod1.ini\nProduct7=x.ini\n");
+        Type("tbCodeList", "[Product]\nProduct1=prod1.ini\nProduct7=x.ini");
         Click("btnGenerateIni");
         Assert.Contains("NextProductID=8", Get<TextBox>("tbIniFile").Text);
+        Assert.Equal(new[] { "Alpha", "Product 2" }, Names(Tree.Nodes[3].Nodes));
 
         Tree.SelectedNode = Tree.Nodes[2];
         Type("tbCodeList", "[Product]\nProduct1=prod1.ini\nLast=x.ini\n");
@@ -120,7 +123,7 @@ public class EditorTests : FormTest
         Assert.True(File.Exists(target + ".back1"));
         byte[] written = File.ReadAllBytes(target);
         Assert.Equal(new byte[] { 0xFF, 0xFE }, written.Take(2));
-        Assert.Contains("[SwitchSettings3]\nBarcode=333\nOutput=1", Encoding.Unicode.GetString(written));
+        Assert.Contains("[SwitchSettings3]\nBarcode=333\nOutput=2", Encoding.Unicode.GetString(written));
     }
 
     [Fact]

@@ -17,8 +17,8 @@ public abstract class FormTest : IDisposable
     protected const string BarcodeIni =
         "[BarcodeSwitch]\nEnabled=1\n[UnknownBarcode]\nOutput=0\n[Product]\nProduct1=prod1.ini\nProduct2=prod2.ini\n" +
         "[SubModuleIDs]\nNextProductID=3\n[SwitchSettings]\nSwitchSettings1=SwitchSettings\nSwitchSettings2=SwitchSettings\n" +
-        "SwitchSettings3=SwitchSettings\n[SwitchSettings1]\nBarcode=111\nOutput=0\n[SwitchSettings2]\nBarcode=222\nOutput=1\n" +
-        "[SwitchSettings3]\nBarcode=333\nOutput=1\n[RepeatableSectionIDs]\nNextSwitchSettingsID=4\n";
+        "SwitchSettings3=SwitchSettings\n[SwitchSettings1]\nBarcode=111\nOutput=1\n[SwitchSettings2]\nBarcode=222\nOutput=2\n" +
+        "[SwitchSettings3]\nBarcode=333\nOutput=2\n[RepeatableSectionIDs]\nNextSwitchSettingsID=4\n";
 
     protected readonly string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
     protected readonly List<string> captions = new List<string>();
