@@ -77,7 +77,7 @@ namespace BarcodeSwitch_Ini_Generator
             currentProductTree.Nodes.AddRange(new System.Windows.Forms.TreeNode[] { treeNode1, treeNode2, treeNode3, treeNode6 });
             currentProductTree.Size = new System.Drawing.Size(200, 309);
             currentProductTree.TabIndex = 0;
-            currentProductTree.AfterSelect += productTree_Click;
+            currentProductTree.AfterSelect += currentProductTree_AfterSelect;
             // 
             // tbCodeList
             // 

@@ -182,7 +182,7 @@ namespace BarcodeSwitch_Ini_Generator
             }
         }
 
-        private void productTree_Click(object sender, TreeViewEventArgs e)
+        private void currentProductTree_AfterSelect(object sender, TreeViewEventArgs e)
         {
             // These indexes assume the fixed order set by currentProductTreeRestore(true):
             // BarcodeSwitch, unknownBarcode, Products, Codes.
@@ -791,7 +791,7 @@ namespace BarcodeSwitch_Ini_Generator
         }
 
         /// <summary>
-        /// true rebuilds the four top-level nodes in the order the click and save handlers index
+        /// true rebuilds the four top-level nodes in the order the select and save handlers index
         /// by. false shows one grayed placeholder, disables editing and clears both text boxes.
         /// </summary>
         private void currentProductTreeRestore(bool enabled)
