@@ -11,7 +11,7 @@ namespace BarcodeSwitch_Ini_Generator
     public partial class MainDialog : Form
     {
         
-        private static string iniFilePath = "";
+        private static string iniFileDirectory = "";
         private static string bcsiniFile= "";
         private static string barcodeSwitch = "";
         private static string unknownBarcode = "";
@@ -37,7 +37,7 @@ namespace BarcodeSwitch_Ini_Generator
 
         string CustomersDirectory = "";
         string[] laneIniFiles = new string[2];
-        string currentProductSelected = "";
+        string currentBarcodeSwitchIniFile = "";
         int nextProduct = 1;
 
         public MainDialog()
@@ -172,7 +172,7 @@ namespace BarcodeSwitch_Ini_Generator
                 string barcodeSwitchIniFile = Path.GetDirectoryName(productIniFile) + "\\" + productIni["BarcodeSwitch"]["BarcodeSwitch0"];
                 importIniFile(barcodeSwitchIniFile);
                 // Folder-mode export writes to this path.
-                currentProductSelected = barcodeSwitchIniFile;
+                currentBarcodeSwitchIniFile = barcodeSwitchIniFile;
             }
             else
             {
@@ -292,7 +292,7 @@ namespace BarcodeSwitch_Ini_Generator
                     // Product files are resolved against the folder of the loaded barcode file.
                     // Splitting on '\n' leaves a trailing '\r', which must be removed before the
                     // existence check.
-                    string productIni = iniFilePath + "\\" + pl[1];
+                    string productIni = iniFileDirectory + "\\" + pl[1];
                     productIni = productIni.Replace("\r", "");
                     if (File.Exists(productIni))
                     {
@@ -411,10 +411,10 @@ namespace BarcodeSwitch_Ini_Generator
                 // written from scratch. If all 10000 names exist, no backup is made.
                 for (int i = 0; i < 10000; i++)
                 {
-                    string filebackup = currentProductSelected + ".back" + i.ToString();
+                    string filebackup = currentBarcodeSwitchIniFile + ".back" + i.ToString();
                     if (!File.Exists(filebackup))
                     {
-                        File.Move(currentProductSelected, filebackup);
+                        File.Move(currentBarcodeSwitchIniFile, filebackup);
                         break;
                     }
                 }
@@ -422,7 +422,7 @@ namespace BarcodeSwitch_Ini_Generator
                 updateIniFull(null, null);
                 var parser = new FileIniDataParser();
                 // Encoding.Unicode writes UTF-16 little-endian.
-                parser.WriteFile(currentProductSelected, iniFull, Encoding.Unicode);
+                parser.WriteFile(currentBarcodeSwitchIniFile, iniFull, Encoding.Unicode);
                 changesMade = false;
                 btnExportIniFile.Enabled = false;
                 return;
@@ -474,7 +474,7 @@ namespace BarcodeSwitch_Ini_Generator
                 {
                     setModeIniFile();
                     string header = "Imported Ini->" + openFileDialog.FileName;
-                    iniFilePath = Path.GetDirectoryName(openFileDialog.FileName);
+                    iniFileDirectory = Path.GetDirectoryName(openFileDialog.FileName);
                     bcsiniFile = openFileDialog.FileName;
 
                     // Longer headers keep only the last 120 characters of the path.
@@ -598,7 +598,7 @@ namespace BarcodeSwitch_Ini_Generator
         private void importIniFile(string barcodeSwitchIniFileName)
         {
             string header = "Imported Ini->" + barcodeSwitchIniFileName;
-            iniFilePath =  Path.GetDirectoryName(barcodeSwitchIniFileName);
+            iniFileDirectory =  Path.GetDirectoryName(barcodeSwitchIniFileName);
 
             if (header.Length > 120)
             {
