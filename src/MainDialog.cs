@@ -263,8 +263,7 @@ namespace BarcodeSwitch_Ini_Generator
 
             currentProductTreeRestore(true);
             string[] tempProducts = FormatString(productList).Split('\n');
-            int tempProductCount = tempProducts.Length - 1;
-            productCount = tempProductCount;
+            productCount = tempProducts.Length - 1;
             try
             {
                 // The last product line is the element before the text after the final newline.
@@ -273,7 +272,7 @@ namespace BarcodeSwitch_Ini_Generator
                 string[] lastSplit = tempProducts[tempProducts.Length - 2].Split('=');
                 nextProduct = int.Parse(lastSplit[0].Replace("Product", "")) + 1;
             }
-            catch (FormatException fe)
+            catch (FormatException)
             {
                 nextProduct = 1;
             }
@@ -283,7 +282,7 @@ namespace BarcodeSwitch_Ini_Generator
             }
             currentProductTree.Nodes[3].Remove();
             currentProductTree.Nodes.Add("Codes", "Codes");
-            for (int i = 1; i < tempProductCount; i++)
+            for (int i = 1; i < productCount; i++)
             {
                 try
                 {
@@ -311,7 +310,6 @@ namespace BarcodeSwitch_Ini_Generator
             }
             currentProductTree.ExpandAll();
             codeCount = 0;
-            int tempcounter = 0;
             // This count must match the entries collected in updateIniFull, because
             // SwitchSettings1..codeCount are filled from that list by position.
             for (int i = 0; i < productCount; i++)
@@ -321,11 +319,10 @@ namespace BarcodeSwitch_Ini_Generator
                 {
                     if (RemoveSpecialCharacters(code).Length > 0)
                     {
-                        tempcounter++;
+                        codeCount++;
                     }
                 }
             }
-            codeCount = tempcounter;
         }
 
         private void updateIniFull(object? sender, EventArgs? e)
@@ -387,7 +384,7 @@ namespace BarcodeSwitch_Ini_Generator
             for (int i = 1; i <= codeCount; i++)
             {
                 repetableIniData.Sections.AddSection("SwitchSettings" + i.ToString());
-                repetableIniData["SwitchSettings" + i.ToString()].AddKey("Barcode", completecodes[i - 1].code.ToString());
+                repetableIniData["SwitchSettings" + i.ToString()].AddKey("Barcode", completecodes[i - 1].code);
                 repetableIniData["SwitchSettings" + i.ToString()].AddKey("Output", completecodes[i - 1].productId.ToString());
             }
 
@@ -556,7 +553,7 @@ namespace BarcodeSwitch_Ini_Generator
                     lblTreeCurrentContent.Text = "BarcodeSwitch";
 
                     //Switch code cleanup
-                    for (int i = 0; i < 100; i++)
+                    for (int i = 0; i < Codes.Length; i++)
                     {
                         Codes[i] = "";
                     }
@@ -568,13 +565,13 @@ namespace BarcodeSwitch_Ini_Generator
                     {
                         try
                         {
-                            int productNumber = int.Parse(data[section.KeyName.ToString()]["Output"]);
-                            string code = data[section.KeyName.ToString()]["Barcode"];
+                            int productNumber = int.Parse(data[section.KeyName]["Output"]);
+                            string code = data[section.KeyName]["Barcode"];
                             Codes[productNumber] = Codes[productNumber] + code+ "\r\n";
                         }
                         catch
                         {
-                            MessageBox.Show(this, "Error, bad or missing [" + section.KeyName.ToString() + "] section!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            MessageBox.Show(this, "Error, bad or missing [" + section.KeyName + "] section!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
 
                     }
@@ -670,7 +667,7 @@ namespace BarcodeSwitch_Ini_Generator
             lblTreeCurrentContent.Text = "BarcodeSwitch";
 
             //Switch code cleanup
-            for (int i = 0; i < 100; i++)
+            for (int i = 0; i < Codes.Length; i++)
             {
                 Codes[i] = "";
             }
@@ -678,13 +675,13 @@ namespace BarcodeSwitch_Ini_Generator
             {
                 try
                 {
-                    int productNumber = int.Parse(data[section.KeyName.ToString()]["Output"]);
-                    string code = data[section.KeyName.ToString()]["Barcode"];
+                    int productNumber = int.Parse(data[section.KeyName]["Output"]);
+                    string code = data[section.KeyName]["Barcode"];
                     Codes[productNumber] = Codes[productNumber] + code + "\r\n";
                 }
                 catch
                 {
-                    MessageBox.Show(this, "Error, bad or missing [" + section.KeyName.ToString() + "] section!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(this, "Error, bad or missing [" + section.KeyName + "] section!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
 
             }
